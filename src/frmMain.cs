@@ -6,7 +6,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading;
-using System.Windows.Media.Media3D;
 using System.Windows.Media;
 
 namespace _2dInv
@@ -411,10 +410,12 @@ namespace _2dInv
 
         /// <summary>
         /// Shuts down in order. First the running solver is signalled and its thread ended, then
-        /// the child windows close, and last the temporary images are removed.
+        /// the child windows close, and last the temporary images are removed. A box of the input
+        /// window that fails validation does not keep the program open.
         /// </summary>
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            e.Cancel = false;
             frmInput mdiChildForm = (frmInput)GetMdiChild(typeof(frmInput), false);
 
             if (mdiChildForm != null)
