@@ -1084,10 +1084,10 @@ namespace _2dInv
 
         public void imageResults(string outFile)
         {
-            // The slice name is the file name without ".dat". For example "C:\runs\line1.dat"
-            // gives "line1". It names the PNG files and tags the graph.
+            // The slice name is the file name without ".dat", after the last \ or /. For example
+            // "C:\runs\line1.dat" gives "line1". It names the PNG files and tags the graph.
             string sliceName = outFile.Replace(".dat","");
-            string[] temp = sliceName.Split('\\');
+            string[] temp = sliceName.Split('\\', '/');
             sliceName = temp[temp.Length - 1];
             
             using (FileStream str = new FileStream(outFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
@@ -1293,7 +1293,7 @@ namespace _2dInv
             frmMain mainform = GetFrmParent();
             mainform.barStaticItemStatus.Caption = "System ready.";
             
-            if (mainform.MdiChildren.Length == 1)
+            if (Array.TrueForAll(mainform.MdiChildren, f => f == this))
             {
                 mainform.MainPanel.Visible = true;
                 mainform.barButtonItemInfResults.Enabled = true;
@@ -1303,10 +1303,12 @@ namespace _2dInv
 
         /// <summary>
         /// Setting the flag here as well makes the worker stop even if closing is cancelled later.
+        /// A box that fails validation does not keep the window open.
         /// </summary>
         private void frmInput_FormClosing(object sender, FormClosingEventArgs e)
         {
             flagStop = true;
+            e.Cancel = false;
         }
         /// <summary>
         /// The array must be non-empty, or ar[0] throws. NaN values are never chosen after the
