@@ -18,10 +18,25 @@ static class Solver
         public int Width;
     }
 
-    static void Main(string[] args)
+    // A file that cannot be read ends the run with a message and no results.
+    static int Main(string[] args)
+    {
+        try
+        {
+            Run(args[0]);
+            return 0;
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine("DC_ERTINV: " + e.Message);
+            return 1;
+        }
+    }
+
+    static void Run(string parameters)
     {
         Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-        string[] lines = File.ReadAllLines(args[0]);
+        string[] lines = File.ReadAllLines(parameters);
         Func<string, string> after = head => lines[Array.FindIndex(lines, l => l.StartsWith(head)) + 1];
         int files = int.Parse(after("$number_of_files"));
         int results = Array.IndexOf(lines, "$Inversion_results_file");
