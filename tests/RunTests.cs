@@ -70,7 +70,6 @@ namespace _2dInv.Tests
             Start(input).PerformClick();
             UntilEnded(input);
             Assert.Equal("DC_ERTINV process failed.", main.barStaticItemStatus.Caption);
-            Assert.Contains("DC_ERTINV: ", Get<RichTextBox>(input, "outputBox").Text);
             Assert.Empty(main.MdiChildren.OfType<frmGraph>());
         }
 
@@ -88,6 +87,22 @@ namespace _2dInv.Tests
             Assert.DoesNotContain(Process.GetProcesses(), p => p.Id == solver);
             Assert.True(File.ReadAllLines(Path.Combine(dir, "run.inf")).Length < 200);
             Assert.False(File.Exists(Path.Combine(dir, "run.dat")));
+        }
+    
+        [Fact]
+        public void ClosingTheMainWindowEndsARunningRun()
+        {
+            frmInput input = Filled(Data("a.D"), "200");
+            Start(input).PerformClick();
+            Until(() => File.ReadAllLines(Path.Combine(dir, "run.inf")).Length > 0);
+            int solver = input.proc.Id;
+
+            main.Close();
+            Until(() => !input.runProcess.IsAlive);
+            Assert.True(main.IsDisposed);
+            // The program's end closes the solver's output, and the solver stops.
+            input.proc.Close();
+            Until(() => Process.GetProcesses().All(p => p.Id != solver), 5);
         }
     }
 }

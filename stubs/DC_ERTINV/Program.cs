@@ -18,7 +18,8 @@ static class Solver
         public int Width;
     }
 
-    // A file that cannot be read ends the run with a message and no results.
+    // A file that cannot be read, or an output that is gone with the program that started the
+    // solver, ends the run with a message and no results.
     static int Main(string[] args)
     {
         try
@@ -28,7 +29,7 @@ static class Solver
         }
         catch (Exception e)
         {
-            Console.WriteLine("DC_ERTINV: " + e.Message);
+            Console.Error.WriteLine("DC_ERTINV: " + e.Message);
             return 1;
         }
     }
