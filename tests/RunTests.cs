@@ -22,6 +22,14 @@ namespace _2dInv.Tests
             return Get<Button>(input, "simpleButtonStart");
         }
 
+        // Starts a 200-iteration run and returns the solver's process id once it has written.
+        private int StartLongRun(frmInput input)
+        {
+            Start(input).PerformClick();
+            Until(() => File.ReadAllLines(Path.Combine(dir, "run.inf")).Length > 0);
+            return input.proc.Id;
+        }
+
         private static void UntilEnded(frmInput input)
         {
             Until(() => input.runProcess != null && !input.runProcess.IsAlive);
@@ -77,9 +85,7 @@ namespace _2dInv.Tests
         public void SecondClickStopsTheSolver()
         {
             frmInput input = Filled(Data("a.D"), "200");
-            Start(input).PerformClick();
-            Until(() => File.ReadAllLines(Path.Combine(dir, "run.inf")).Length > 0);
-            int solver = input.proc.Id;
+            int solver = StartLongRun(input);
 
             Start(input).PerformClick();
             UntilEnded(input);
@@ -88,14 +94,12 @@ namespace _2dInv.Tests
             Assert.True(File.ReadAllLines(Path.Combine(dir, "run.inf")).Length < 200);
             Assert.False(File.Exists(Path.Combine(dir, "run.dat")));
         }
-    
+
         [Fact]
         public void ClosingTheMainWindowEndsARunningRun()
         {
             frmInput input = Filled(Data("a.D"), "200");
-            Start(input).PerformClick();
-            Until(() => File.ReadAllLines(Path.Combine(dir, "run.inf")).Length > 0);
-            int solver = input.proc.Id;
+            int solver = StartLongRun(input);
 
             main.Close();
             Until(() => !input.runProcess.IsAlive);
