@@ -39,7 +39,8 @@ static class Solver
         Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
         string[] lines = File.ReadAllLines(parameters);
         Func<string, string> after = head => lines[Array.FindIndex(lines, l => l.StartsWith(head)) + 1];
-        int files = int.Parse(after("$number_of_files"));
+        int fileList = Array.FindIndex(lines, l => l.StartsWith("$number_of_files"));
+        int files = int.Parse(lines[fileList + 1]);
         int results = Array.IndexOf(lines, "$Inversion_results_file");
         string inf = lines[results + 1], dat = lines[results + 2], mod = lines[results + 3];
         int iterations = int.Parse(after("$Max_iterations"));
@@ -47,9 +48,8 @@ static class Solver
         int invType = int.Parse(after("$Inv_type"));
 
         List<Model> models = new List<Model>();
-        int first = Array.FindIndex(lines, l => l.StartsWith("$number_of_files")) + 2;
         for (int f = 0; f < files; f++)
-            models.Add(Read(lines[first + f].Split(' ')[0]));
+            models.Add(Read(lines[fileList + 2 + f].Split(' ')[0]));
 
         double rms = Rms(models);
         for (int k = 1; k <= iterations; k++)
