@@ -58,7 +58,7 @@ namespace _2dInv.Tests
         public void ExitClosesTheChildrenAndEmptiesImages()
         {
             Input();
-            string image = Path.Combine(Application.StartupPath, "images", "left.png");
+            string image = Images("left.png");
             File.WriteAllText(image, "");
             Menu("Exit").PerformClick();
             Pump();

@@ -29,7 +29,7 @@ namespace _2dInv.Tests
 
         private static Bitmap Image(string name)
         {
-            return new Bitmap(Path.Combine(Application.StartupPath, "images", name));
+            return new Bitmap(Images(name));
         }
 
         [Fact]
@@ -39,7 +39,7 @@ namespace _2dInv.Tests
             foreach (string name in new[] { "line.png", "orig_line.png" })
                 using (Bitmap image = Image(name))
                     Assert.Equal(new Size(3 * 20 + 80, 2 * 20 + 80), image.Size);
-            Assert.False(File.Exists(Path.Combine(Application.StartupPath, "images", "line_Dif.png")));
+            Assert.False(File.Exists(Images("line_Dif.png")));
             Assert.Single(main.MdiChildren.OfType<frmGraph>());
             Assert.Empty(main.MdiChildren.OfType<frmInput>());
             Assert.Equal("Data loaded successfully.", main.barStaticItemStatus.Caption);
@@ -50,7 +50,7 @@ namespace _2dInv.Tests
         {
             Load("DC_ERTINV Results File|*.dat", Results("change", 3, 2, 1, true));
             foreach (string name in new[] { "change_2.png", "orig_change_2.png", "change_Dif.png", "orig_change_Dif.png" })
-                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "images", name)));
+                Assert.True(File.Exists(Images(name)));
 
             frmGraph graph = main.MdiChildren.OfType<frmGraph>().Single();
             Control[] controls = graph.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c })).ToArray();

@@ -69,6 +69,12 @@ namespace _2dInv.Tests
             return Path.Combine(Application.StartupPath, "data", name);
         }
 
+        // A file in the images folder beside the program.
+        public static string Images(string name)
+        {
+            return Path.Combine(Application.StartupPath, "images", name);
+        }
+
         protected frmInput Input()
         {
             main.InputData();
