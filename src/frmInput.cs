@@ -858,8 +858,14 @@ namespace _2dInv
 
                     foreach (Process pro in allProcess)
                     {
-                        if (pro.ProcessName=="DC_ERTINV")
-                            pro.Kill();
+                        // A process that has just ended, or that this user may not touch, is skipped.
+                        try
+                        {
+                            if (pro.ProcessName=="DC_ERTINV")
+                                pro.Kill();
+                        }
+                        catch (InvalidOperationException) { }
+                        catch (System.ComponentModel.Win32Exception) { }
                     }
                     proc.Kill();
                     proc.WaitForExit();

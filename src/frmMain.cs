@@ -429,11 +429,18 @@ namespace _2dInv
                     mdiChildForm.runProcess.Abort();
                 }
                 // Every process named DC_ERTINV is killed, including ones this window did not
-                // start.
+                // start. A process that has just ended, or that this user may not touch, is skipped.
                 Process[] processes = Process.GetProcesses();
                 foreach (Process proc in processes)
-                    if (proc.ProcessName == "DC_ERTINV")
-                        proc.Kill();
+                {
+                    try
+                    {
+                        if (proc.ProcessName == "DC_ERTINV")
+                            proc.Kill();
+                    }
+                    catch (InvalidOperationException) { }
+                    catch (Win32Exception) { }
+                }
             }
 
             foreach (Form f in this.MdiChildren)
