@@ -607,7 +607,7 @@ namespace _2dInv
 					error = "Output file path must not contain spaces";
 					errorProvider.SetError(textBoxOutputFile,error);
 				}
-				else if (textBoxMaxNoIterations.Text.Length == 0)
+				else if (!int.TryParse(textBoxMaxNoIterations.Text, System.Globalization.NumberStyles.None, null, out _))
 				{
 					error = "Please insert max number of iterations";
 					errorProvider.SetError(textBoxMaxNoIterations,error);
@@ -764,6 +764,9 @@ namespace _2dInv
 					catch (Exception ex)
 					{
 						outputBox.Text = "Exception: " + ex.Message;
+						outputBox.Visible = true;
+						simpleButtonStart.Text = "Start 2D Inversion";
+						return;
 					}
 
                     // This empties or creates the results file before the solver starts. The
@@ -773,7 +776,9 @@ namespace _2dInv
                     frmMain.outFilename = textBoxOutputFile.Text;
                     myMainForm.barButtonItemInfResults.Enabled = false;
                     // The solver runs on its own thread so that the UI stays responsive. Stopping
-                    // works only through flagStop, which that thread polls.
+                    // works only through flagStop, which that thread polls. It is cleared here,
+                    // before the thread starts, so that a Stop right after Start is not lost.
+                    flagStop = false;
                     runProcess = new Thread(new ThreadStart(this.Run2dinv));
                     runProcess.Name = "DC_ERTINV";
                     runProcess.Start();
@@ -839,8 +844,6 @@ namespace _2dInv
             frmMain mainform = GetFrmParent();
 
             procStop = false;
-
-            flagStop = false;
 
             // Progress is measured against n*(n+10), where n is the maximum iteration count. With
             // the default of 7 that gives 7*17 = 119. The bar's value is the line count of the

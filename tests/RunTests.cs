@@ -56,7 +56,7 @@ namespace _2dInv.Tests
         }
 
         [Fact]
-        public void StartMarksTheFirstMissingFieldAndRunsNothing()
+        public void StartRunsNothingOnAMissingFieldOrAnUnwritableParameterFile()
         {
             frmInput input = Filled("", "3");
             input.textBoxOutputFile.Text = "";
@@ -67,6 +67,22 @@ namespace _2dInv.Tests
             Assert.Null(input.runProcess);
             Assert.Equal("Start 2D Inversion", Start(input).Text);
             Assert.False(File.Exists(Path.Combine(dir, "DC_ERTINV.in")));
+
+            // Pasted text passes the key filter but not the check.
+            input = Filled(Data("a.D"), "abc");
+            Start(input).PerformClick();
+            Assert.Equal("Please insert max number of iterations", errors.GetError(input.textBoxMaxNoIterations));
+            Assert.Null(input.runProcess);
+
+            // The parameter file cannot be written: a folder stands in its place.
+            input.textBoxMaxNoIterations.Text = "3";
+            Directory.CreateDirectory(Path.Combine(dir, "DC_ERTINV.in"));
+            Start(input).PerformClick();
+            Assert.Null(input.runProcess);
+            Assert.Equal("Start 2D Inversion", Start(input).Text);
+            RichTextBox output = Get<RichTextBox>(input, "outputBox");
+            Assert.True(output.Visible);
+            Assert.StartsWith("Exception: ", output.Text);
         }
 
         [Fact]
@@ -85,8 +101,13 @@ namespace _2dInv.Tests
         public void SecondClickStopsTheSolver()
         {
             frmInput input = Filled(Data("a.D"), "200");
-            int solver = StartLongRun(input);
+            // A Stop at once, before the run has begun, is kept.
+            Start(input).PerformClick();
+            Start(input).PerformClick();
+            UntilEnded(input);
+            Assert.False(File.Exists(Path.Combine(dir, "run.dat")));
 
+            int solver = StartLongRun(input);
             Start(input).PerformClick();
             UntilEnded(input);
             Assert.Equal("Start 2D Inversion", Start(input).Text);
