@@ -2548,8 +2548,9 @@ namespace _2dInv
                     // Each value is scaled to a colour index from 0 to 100. It is first mapped to
                     // 0..255, then rescaled by 100/255. For example min 1, max 3 and value 2 give
                     // 127.5, then 50. The absolute value keeps points slightly below min from
-                    // going negative.
-                    controlPoints[i, 2] = ((float)Math.Abs(inputZ[i] - min) * 255.0f) / (max - min);
+                    // going negative. When every value is the same, min equals max and each point
+                    // takes index 0.
+                    controlPoints[i, 2] = max > min ? ((float)Math.Abs(inputZ[i] - min) * 255.0f) / (max - min) : 0;
                     controlPoints[i, 2] = (float)(controlPoints[i, 2] * 100f / 255f);
 
                     Color color = new Color(); ;
@@ -2746,6 +2747,7 @@ namespace _2dInv
                 ImageLabeled im = new ImageLabeled(frmInput.xSlice, frmInput.ySlice, width * 20, height * 20);
                 im.InitializeGraph();
                 im.CreateGraph(src);
+                src.Dispose();
                 Bitmap b = im.GetGraph();
                 b.Save(Path.GetFullPath(path) + fileName, ImageFormat.Png);
                 b.Dispose();

@@ -76,6 +76,13 @@ namespace _2dInv.Tests
                 Color largest = image.GetPixel(40 + 70, 40 + 50);
                 Assert.True(largest.R == 255 && largest.G < 10 && largest.B == 0);
             }
+
+            // One value throughout takes the violet end.
+            string flat = Path.Combine(dir, "flat.dat");
+            File.WriteAllText(flat, "Iterations 3 RMS 1.5\n0 0.5 0.5 100\n1 0.5 0.5 100\n0 1.5 1.5 100\n1 1.5 1.5 100\n");
+            Load("DC_ERTINV Results File|*.dat", flat);
+            using (Bitmap image = Image("orig_flat.png"))
+                Assert.Equal(Color.FromArgb(0x99, 0x66, 0xFF), image.GetPixel(70, 70));
         }
     }
 }
