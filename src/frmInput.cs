@@ -809,7 +809,7 @@ namespace _2dInv
         {
             if (!String.IsNullOrEmpty(outLine.Data))
             {
-                procOutput.Append(Environment.NewLine + outLine.Data);
+                lock (procOutput) procOutput.Append(Environment.NewLine + outLine.Data);
             }
         }
 
@@ -881,7 +881,7 @@ namespace _2dInv
 
                 Thread.Sleep(100);
 
-                SetControlPropertyValue(outputBox, "Text", procOutput.ToString());
+                lock (procOutput) SetControlPropertyValue(outputBox, "Text", procOutput.ToString());
 
                 // The results file is read again on every 100 ms poll while the solver may still
                 // be writing to it. This relies on CountLinesInFile opening it with
@@ -903,7 +903,7 @@ namespace _2dInv
             {
                 if (flagStop == true)
                 {
-                    mainform.barStaticItemStatus.Caption = "DC_ERTINV process failed.";
+                    mainform.Invoke(new MethodInvoker(() => mainform.barStaticItemStatus.Caption = "DC_ERTINV process failed."));
                     SetControlPropertyValue(simpleButtonStart, "Text", "Start 2D Inversion");
                     SetControlPropertyValue(mainform.progressBar, "Visible", false);
                 }
@@ -913,10 +913,11 @@ namespace _2dInv
                     // the final copy into the output box.
                     Thread.Sleep(1000);
 
-                    SetControlPropertyValue(outputBox, "Text", procOutput.ToString());
+                    lock (procOutput) SetControlPropertyValue(outputBox, "Text", procOutput.ToString());
+                    proc.Close();
                     SetControlPropertyValue(mainform.progressBar, "Value", mainform.progressBar.Maximum);
 
-                    mainform.barStaticItemStatus.Caption = "DC_ERTINV process executed successfully.";
+                    mainform.Invoke(new MethodInvoker(() => mainform.barStaticItemStatus.Caption = "DC_ERTINV process executed successfully."));
                     SetControlPropertyValue(simpleButtonStart, "Text", "Start 2D Inversion");
 
                     // The .dat name is derived by replacing every ".inf" in the path, the same way
@@ -925,7 +926,7 @@ namespace _2dInv
                     if (File.Exists(textBoxOutputFile.Text.Replace(".inf", ".dat")))
                         imageResults(textBoxOutputFile.Text.Replace(".inf", ".dat"));
                     else
-                        mainform.barStaticItemStatus.Caption = "DC_ERTINV process failed.";
+                        mainform.Invoke(new MethodInvoker(() => mainform.barStaticItemStatus.Caption = "DC_ERTINV process failed."));
 
                 }
             }

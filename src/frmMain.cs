@@ -260,8 +260,8 @@ namespace _2dInv
         /// </summary>
         public void ReadData(frmInput frm)
         {
-            StreamReader OpenFile = new StreamReader(openFileDialog.FileName);
             String oneline = "";
+            using (StreamReader OpenFile = new StreamReader(openFileDialog.FileName))
             while ((oneline = OpenFile.ReadLine()) != null)
             {
                 if (oneline.Equals("$Data_type(1=normal_apres,2=normal_resist,3=RESCAN,4=ABEM,5=STING_3d)"))
