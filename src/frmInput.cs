@@ -771,7 +771,9 @@ namespace _2dInv
 
                     // This empties or creates the results file before the solver starts. The
                     // line-count progress then begins at zero, and the first poll finds an
-                    // existing file.
+                    // existing file. A .dat left by an earlier run is removed, so that only this
+                    // run's .dat counts as its result.
+                    File.Delete(textBoxOutputFile.Text.Replace(".inf", ".dat"));
                     validateOutput();
                     frmMain.outFilename = textBoxOutputFile.Text;
                     myMainForm.barButtonItemInfResults.Enabled = false;

@@ -90,6 +90,8 @@ namespace _2dInv.Tests
         {
             string broken = Path.Combine(dir, "broken.D");
             File.WriteAllText(broken, "no numbers here\n");
+            // A results file left by an earlier run does not count.
+            File.WriteAllText(Path.Combine(dir, "run.dat"), "Iterations 3 RMS 1.5\n0 0.5 0.5 10\n1 0.5 0.5 20\n");
             frmInput input = Filled(broken, "3");
             Start(input).PerformClick();
             UntilEnded(input);
