@@ -124,7 +124,7 @@ namespace _2dInv
 			frmMain parent = GetFrmParent();
             parent.barStaticItemStatus.Caption = "Inserting data";
 			
-			obl = 0;
+			lastCaretPosition = 0;
             if1Click = false;
             if2Click = false;
             if3Click = false;
@@ -481,7 +481,7 @@ namespace _2dInv
            
 			string error ="";
 			frmMain myMainForm = GetFrmParent();
-            // Ten zeroed slots are used by sortArray and sumArray.
+            // Ten zeroed slots are used by shiftArrayLeft and sumArray.
             procOutputLengths = new int[10];
             for (int i = 0; i < 10; i++)
                 procOutputLengths[i] = 0;
@@ -850,8 +850,8 @@ namespace _2dInv
             // Progress is measured against n*(n+10), where n is the maximum iteration count. With
             // the default of 7 that gives 7*17 = 119. The bar's value is the line count of the
             // results file, so this is only an expected length, not a hard limit.
-            int procExitTime = int.Parse(textBoxMaxNoIterations.Text) * (int.Parse(textBoxMaxNoIterations.Text) + 10);
-            SetControlPropertyValue(mainform.progressBar, "Maximum", procExitTime);
+            int expectedLineCount = int.Parse(textBoxMaxNoIterations.Text) * (int.Parse(textBoxMaxNoIterations.Text) + 10);
+            SetControlPropertyValue(mainform.progressBar, "Maximum", expectedLineCount);
             while (!proc.HasExited)
             {
                 // flagStop is set by the Stop button and by closing the form. Every process named
@@ -893,7 +893,7 @@ namespace _2dInv
 
                 // The value is set only while the line count stays below the maximum. The bar is
                 // filled to its maximum after the process ends.
-                if (numOfLines < procExitTime)
+                if (numOfLines < expectedLineCount)
                     SetControlPropertyValue(mainform.progressBar, "Value", numOfLines);
             }
 
@@ -993,7 +993,7 @@ namespace _2dInv
         /// Shifts the ten entries left by one and zeroes the last one. The array must hold at least
         /// ten elements.
         /// </summary>
-        private static void sortArray(int[] arr)
+        private static void shiftArrayLeft(int[] arr)
         {
             for (int c = 0; c < (9); c++)
                 arr[c] = arr[c + 1];
@@ -1389,17 +1389,17 @@ namespace _2dInv
 
         }
 
-        public int obl = 0;
+        public int lastCaretPosition = 0;
         /// <summary>
-        /// Keeps the newest output in view. obl holds the last caret position, so scrolling happens
-        /// only when the text length changes.
+        /// Keeps the newest output in view. lastCaretPosition holds the last caret position, so
+        /// scrolling happens only when the text length changes.
         /// </summary>
         private void outputBox_TextChanged(object sender, EventArgs e)
         {
             ((RichTextBox)sender).SelectionStart = ((RichTextBox)sender).TextLength;
-            if (((RichTextBox)sender).SelectionStart != obl)
+            if (((RichTextBox)sender).SelectionStart != lastCaretPosition)
             {
-                obl = ((RichTextBox)sender).SelectionStart;
+                lastCaretPosition = ((RichTextBox)sender).SelectionStart;
                 ((RichTextBox)sender).ScrollToCaret();
             }
         }

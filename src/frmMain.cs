@@ -275,73 +275,73 @@ namespace _2dInv
                     frm.comboBoxNF.Text = OpenFile.ReadLine();
                     // Each input-file line is "name code", separated by single spaces. The first
                     // pair is read here, before the count is checked, so every count uses it.
-                    String[] input5x5 = OpenFile.ReadLine().Split(' ');
+                    String[] fileAndArray = OpenFile.ReadLine().Split(' ');
                     // The count decides how many "name code" lines follow, from one to five. Any
                     // count other than 2 to 5 fills only the first slot.
                     if (frm.comboBoxNF.Text == "5")
                     {
-                        frm.textBoxInputFile1.Text = input5x5[0];
-                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        frm.textBoxInputFile1.Text = fileAndArray[0];
+                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile2.Text = input5x5[0];
-                        frm.comboBoxEA2.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile2.Text = fileAndArray[0];
+                        frm.comboBoxEA2.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile3.Text = input5x5[0];
-                        frm.comboBoxEA3.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile3.Text = fileAndArray[0];
+                        frm.comboBoxEA3.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile4.Text = input5x5[0];
-                        frm.comboBoxEA4.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile4.Text = fileAndArray[0];
+                        frm.comboBoxEA4.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile5.Text = input5x5[0];
-                        frm.comboBoxEA5.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile5.Text = fileAndArray[0];
+                        frm.comboBoxEA5.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
                     }
                     else if (frm.comboBoxNF.Text == "4")
                     {
-                        frm.textBoxInputFile1.Text = input5x5[0];
-                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        frm.textBoxInputFile1.Text = fileAndArray[0];
+                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile2.Text = input5x5[0];
-                        frm.comboBoxEA2.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile2.Text = fileAndArray[0];
+                        frm.comboBoxEA2.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile3.Text = input5x5[0];
-                        frm.comboBoxEA3.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile3.Text = fileAndArray[0];
+                        frm.comboBoxEA3.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile4.Text = input5x5[0];
-                        frm.comboBoxEA4.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile4.Text = fileAndArray[0];
+                        frm.comboBoxEA4.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
                     }
                     else if (frm.comboBoxNF.Text == "3")
                     {
-                        frm.textBoxInputFile1.Text = input5x5[0];
-                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        frm.textBoxInputFile1.Text = fileAndArray[0];
+                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile2.Text = input5x5[0];
-                        frm.comboBoxEA2.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile2.Text = fileAndArray[0];
+                        frm.comboBoxEA2.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile3.Text = input5x5[0];
-                        frm.comboBoxEA3.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile3.Text = fileAndArray[0];
+                        frm.comboBoxEA3.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
                     }
                     else if (frm.comboBoxNF.Text == "2")
                     {
-                        frm.textBoxInputFile1.Text = input5x5[0];
-                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        frm.textBoxInputFile1.Text = fileAndArray[0];
+                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
 
-                        input5x5 = OpenFile.ReadLine().Split(' ');
-                        frm.textBoxInputFile2.Text = input5x5[0];
-                        frm.comboBoxEA2.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        fileAndArray = OpenFile.ReadLine().Split(' ');
+                        frm.textBoxInputFile2.Text = fileAndArray[0];
+                        frm.comboBoxEA2.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
                     }
                     else
                     {
-                        frm.textBoxInputFile1.Text = input5x5[0];
-                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(input5x5[1]) - 1;
+                        frm.textBoxInputFile1.Text = fileAndArray[0];
+                        frm.comboBoxEA1.SelectedIndex = Convert.ToInt32(fileAndArray[1]) - 1;
                     }
                 }
                 else if (oneline.Equals("$Inversion_results_file"))
