@@ -112,8 +112,7 @@ namespace _2dInv
 		private frmMain GetFrmParent()
 		{
 
-            frmMain myform = (frmMain)this.MdiParent;
-			return myform;
+            return (frmMain)this.MdiParent;
 
 		}
 
@@ -1176,10 +1175,10 @@ namespace _2dInv
 
                         // Resistivity and the sixth column are turned into log10 values before
                         // colouring. Values of zero or below give -Infinity or NaN.
-                        array_r[i] = (float)Math.Log10((Double)array_r[i]);
+                        array_r[i] = (float)Math.Log10(array_r[i]);
                         if (parts.Length == 7)
                         {
-                            array_resslo[i] = (float)Math.Log10((Double)array_resslo[i]);
+                            array_resslo[i] = (float)Math.Log10(array_resslo[i]);
                         }
                     }
 
@@ -1214,37 +1213,22 @@ namespace _2dInv
                     minZ = getMin(array_z);
                     maxZ = getMax(array_z);
 
-                    float[] array2 = new float[layerPoints];
-                    float[] array3 = new float[layerPoints];
-                    float[] array4 = new float[layerPoints];
-
-                    for (int i = 0; i < layerPoints; i++)
-                    {
-                        array2[i] = array_r[i];
-                        if (parts.Length == 7)
-                        {
-                            array3[i] = array_resslo[i];
-                            array4[i] = array_cgz[i];
-                        }
-                    }
-
-
 
                     // The bitmap is filled row-major from the point list, so the number of points
                     // is expected to equal width*height.
                     ImgGenerator img = new ImgGenerator(layerPoints, min1, max1, imgWidth, imgHeight, Application.StartupPath + "/images/", String.Format("{0}.png", sliceName));
-                    img.GenerateBitmap(1, min1, max1,array_x,array_y,array2,0);
+                    img.GenerateBitmap(1, min1, max1,array_x,array_y,array_r,0);
                     img.writeBitmap();
 
                     if (parts.Length == 7)
                     {
 
                         img = new ImgGenerator(layerPoints, min2, max2, imgWidth, imgHeight, Application.StartupPath + "/images/", String.Format("{0}_2.png", sliceName));
-                        img.GenerateBitmap(1, min2, max2, array_x, array_y, array3, 0);
+                        img.GenerateBitmap(1, min2, max2, array_x, array_y, array_resslo, 0);
                         img.writeBitmap();
 
                         img = new ImgGenerator(layerPoints, min3, max3, imgWidth, imgHeight, Application.StartupPath + "/images/", String.Format("{0}_Dif.png", sliceName));
-                        img.GenerateBitmap(2, min3, max3, array_x, array_y, array4, 0);
+                        img.GenerateBitmap(2, min3, max3, array_x, array_y, array_cgz, 0);
                         img.writeBitmap();
                     }
      
@@ -1283,9 +1267,8 @@ namespace _2dInv
             else
             {
                 frmGraph childForm = new frmGraph(iter, rms,mindf, maxdf, min, max, inX, inY, xPoints, yPoints, tag);
-                childForm.MdiParent = (frmMain)this.MdiParent;
-                frmGraph gr = childForm;
-                gr.Show();
+                childForm.MdiParent = this.MdiParent;
+                childForm.Show();
             }
         }
                 
@@ -2330,7 +2313,7 @@ namespace _2dInv
                 this.maxValue = maxValue;
                 this.width = width;
                 this.height = height;
-                this.path = Path.GetFullPath(path); ;
+                this.path = Path.GetFullPath(path);
                 this.fileName = fileName;
 
                 // Each entry is an RRGGBB hex string, read by hexToRGB. Index 0 is the minimum of
@@ -2553,10 +2536,10 @@ namespace _2dInv
                     // 127.5, then 50. The absolute value keeps points slightly below min from
                     // going negative. When every value is the same, min equals max and each point
                     // takes index 0.
-                    controlPoints[i, 2] = max > min ? ((float)Math.Abs(inputZ[i] - min) * 255.0f) / (max - min) : 0;
-                    controlPoints[i, 2] = (float)(controlPoints[i, 2] * 100f / 255f);
+                    controlPoints[i, 2] = max > min ? (Math.Abs(inputZ[i] - min) * 255.0f) / (max - min) : 0;
+                    controlPoints[i, 2] = controlPoints[i, 2] * 100f / 255f;
 
-                    Color color = new Color(); ;
+                    Color color;
 
                     // Colour map 2 goes from blue through a wide white middle to red, and is used
                     // for the _Dif image. Any other clmp uses the violet-to-red map.
@@ -2573,7 +2556,7 @@ namespace _2dInv
 
                 // Each point becomes one pixel. k follows the point order while p runs across and
                 // l runs down, which is why the data must be row-major.
-                for (int i = 1, j = 1, k = 0, l = 0; l < height; l++)
+                for (int k = 0, l = 0; l < height; l++)
                 {
                     for (int p = 0; p < width; p++)
                     {

@@ -484,7 +484,7 @@ namespace _2dInv
             int red = hexToR(hex);
             int green = hexToG(hex);
             int blue = hexToB(hex);
-            return System.Drawing.Color.FromArgb((int)red, (int)green, (int)blue);
+            return System.Drawing.Color.FromArgb(red, green, blue);
         }
 
         private void barButtonItemInfResults_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
